@@ -3,19 +3,19 @@ using UnityEngine;
 namespace enemies
 {
     /// <summary>
-    /// Relays Player trigger events of this collider to the InterceptJohn on this object or a
+    /// Relays Player trigger events of this collider to the InterceptJohnDF on this object or a
     /// parent, so one must exist there.
     /// </summary>
     public class RangeInterceptor : MonoBehaviour
     {
 
-        private InterceptJohn rango;
+        private InterceptJohnDF rango;
 
 
         // Start is called before the first frame update
         void Start()
         {
-            rango = GetComponentInParent<InterceptJohn>();
+            rango = GetComponentInParent<InterceptJohnDF>();
         }
 
         private void OnTriggerEnter(Collider other)

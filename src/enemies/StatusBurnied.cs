@@ -20,7 +20,7 @@ namespace enemies
 
         public AudioClip damageBurnied;
 
-        private InterceptJohn interceptJohn;
+        private InterceptJohnDF interceptJohn;
         private SphereCollider spher;
         private CharacterController character;
         private DissolveEnemie dissolveE;
@@ -33,7 +33,7 @@ namespace enemies
         private void Start()
         {
             anim = GetComponent<Animator>();
-            interceptJohn = GetComponent<InterceptJohn>();
+            interceptJohn = GetComponent<InterceptJohnDF>();
             spher = GetComponent<SphereCollider>();
             character = GetComponentInChildren<CharacterController>();
             range = GetComponentInChildren<RangeInterceptor>();

@@ -28,7 +28,7 @@ namespace enemies
         private CapsuleCollider capsule;
         private GameObject rangoEnd;
         private BoxCollider box;
-        private Rango_Sickness range;
+        private RangeInterceptorDF range;
 
         public ParticleSystem DamagedPartcle;
 
@@ -41,7 +41,7 @@ namespace enemies
             intercept = GetComponent<InterceptJohnDF>();
             colB = GetComponent<BoxCollider>();
             character = GetComponentInChildren<CapsuleCollider>();
-            range = GetComponentInChildren<Rango_Sickness>();
+            range = GetComponentInChildren<RangeInterceptorDF>();
             // Same lookup as character, so both hold one collider.
             capsule = GetComponentInChildren<CapsuleCollider>();
             audioSickness = GetComponent<AudioSource>();
