@@ -8,7 +8,7 @@ using UnityStandardAssets.ImageEffects;
 using Xunit;
 using static SceneBuilder;
 
-/// <summary>Jobs 16, 17 and 19 to 33: the player, the enemies, the scenes and the world.</summary>
+/// <summary>Jobs 16, 17 and 19 to 34: the player, the enemies, the scenes and the world.</summary>
 public class WorldJobTests
 {
     private static void InventoryHud()
@@ -505,8 +505,11 @@ public class WorldJobTests
         fades.EndScene end = Add<fades.EndScene>("End");
         end.scene = "Credits";
         end.MyColor = Color.red;
+        end.JohnTrigg = Obj("JohnTrigg");
         Host.Frame(0.02f);
-        end.endScene();
+        end.gameObject.SendMessage("OnTriggerEnter", Add<BoxCollider>("Crate"));
+        Assert.Null(GameObject.Find("Fader"));
+        end.gameObject.SendMessage("OnTriggerEnter", end.JohnTrigg.AddComponent<BoxCollider>());
         Host.Run(1f);
         Color shown = GameObject.Find("Fader").GetComponent<Image>().color;
         Assert.Equal(1f, shown.r);
@@ -526,6 +529,7 @@ public class WorldJobTests
         Text percent = HealthBar();
         Host.Frame(0.02f);
         Assert.Equal(0.75f, BarraVida.HealthBar.size);
+        Assert.Equal("75", percent.text);
         BarraVida.Damaged(25);
         Assert.Equal(0.5f, BarraVida.HealthBar.size);
         Assert.Equal("50", percent.text);
@@ -535,6 +539,29 @@ public class WorldJobTests
         BarraVida.HealthUp();
         Assert.Equal(1f, BarraVida.HealthBar.size);
         Assert.Equal("100", percent.text);
+    }
+
+    [Fact]
+    public void TheOldKeyPickedUpByHandGoesToTheFirstFreeStandarSlot()
+    {
+        Hud();
+        Image[] slots = new Image[3];
+        for (int i = 0; i < 3; i++)
+        {
+            slots[i] = Add<Image>("KeySlot", "StandarSlot");
+            slots[i].sprite = Resources.Load<Sprite>(i == 0 ? "Sprites/Battery" : "Sprites/StandarSlot");
+        }
+        GameObject key = Add<Key>("Key").gameObject;
+        Host.Frame(0.02f);
+        key.SendMessage("OnTriggerEnter", Add<BoxCollider>("Rock"));
+        Assert.False(Find<Canvas>("ViewObject").enabled);
+        Assert.True(key != null);
+        key.SendMessage("OnTriggerEnter", Add<BoxCollider>("Hand", "ManoJohn"));
+        Assert.Equal("旧钥匙", Find<Text>("InfoName").text);
+        Assert.Equal("Old_Key", Find<Image>("InfoImage").sprite.name);
+        Assert.Equal(new[] { "Battery", "Old_Key", "StandarSlot" }, System.Array.ConvertAll(slots, s => s.sprite.name));
+        Assert.True(Find<Canvas>("ViewObject").enabled);
+        Assert.True(key == null);
     }
 
     [Fact]

@@ -20,6 +20,7 @@ namespace JohnCowans
             statusHealthpercent = GameObject.FindGameObjectWithTag("statusHealthpercent").GetComponent<Text>();
             // Size runs 0 to 1, so Health 75 gives 0.75.
             HealthBar.size = Health / 100f;
+            statusHealthpercent.text = Health.ToString();
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace fades {
 	    {
         if (other.GetComponent<Collider>().gameObject == JohnTrigg)
 		        {
+			        endScene();
 		        }
 	    }
 
