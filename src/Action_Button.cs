@@ -12,10 +12,9 @@ public class Action_Button : MonoBehaviour
 
     private void Start()
     {
-        // Both fields get the same Animator on this object, replacing anything set in the
-        // Inspector.
-        animJohn1 = GetComponent<Animator>();
-        animJohn2 = GetComponent<Animator>();
+        // A field left empty in the Inspector gets the Animator on this object.
+        if (animJohn1 == null) animJohn1 = GetComponent<Animator>();
+        if (animJohn2 == null) animJohn2 = GetComponent<Animator>();
         varAction = false;
     }
 

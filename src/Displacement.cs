@@ -29,7 +29,7 @@ public class Displacement : MonoBehaviour
 
         
         
-            if (transform.position.x > 190)
+            if (transform.position.x > 177.6f)
             {
             
             }

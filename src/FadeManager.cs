@@ -163,14 +163,14 @@ public class FadeManager : MonoBehaviour {
         // [0, 0.9] > [0, 1]
         float progress = Mathf.Clamp01(async.progress / 0.9f);
         //Carga del círculo
-        bar.fillAmount = progress;
+        if (bar != null) bar.fillAmount = progress;
         //Texto de carga completada
-        txt.text = "加载中: " + progress * 100 + "%";
+        if (txt != null) txt.text = "加载中: " + progress * 100 + "%";
         if(publi != null)
         {
           publi.enabled = true;
         }
-        if (async.progress == 0.9f)
+        if (async.progress == 0.9f && txt != null)
         {
           txt.text = "完成";
         }

@@ -32,12 +32,12 @@ public class Key : MonoBehaviour
                 {
                     SlotStandar[a].GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Old_Key");
                     // Ends the loop so only one slot is filled. With no slot still showing
-                    // "StandarSlot", the key is not stored, yet the pickup is still destroyed.
+                    // "StandarSlot", the key is not stored and stays where it is.
                     a = SlotStandar.Length;
+                    Destroy(this.gameObject);
                 }
             }
             GameObject.Find("ViewObject").SendMessage("ActivateView");
-            Destroy(this.gameObject);
             
         }
     }

@@ -309,6 +309,7 @@ public class Pointers : MonoBehaviour{
 						GameObject.Find("carousel").GetComponentInChildren<Carousel>().playCarousel();
 						enabled = false;
 							Slot.ReoderSlot();
+							break;
 						}
 					} 
 					if(enabled){
@@ -416,7 +417,7 @@ public class Pointers : MonoBehaviour{
 						GameObject.Destroy(GameObject.Find("" + ray.nombre));
 						Soundpointers.PlayOneShot(closed_metallic,1.0F);
 						dialog.enabled = true;
-						dialog.text = "锁住了..需要钥匙";
+						dialog.text = "打开..";
 						StartCoroutine(timeDialog());
 						noKey = false;
 						Slot.ReoderSlot();

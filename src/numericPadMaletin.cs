@@ -54,9 +54,8 @@ public class NumericPadMaletin : MonoBehaviour {
                     nums[i].sprite = Resources.Load<Sprite>("Sprites/num1") as Sprite;
                 }
             }
-            // Inside the loop, so the click sounds four times per press.
-            numSound.PlayOneShot(click, 1f);
         }
+        numSound.PlayOneShot(click, 1f);
 
         // The combination is read from sprite names after each turn, so the lock opens as soon as
         // the wheels reach it.

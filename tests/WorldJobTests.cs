@@ -349,7 +349,8 @@ public class WorldJobTests
         {
             NewScene();
             Obj("John", "Player").AddComponent<StatusJohn>();
-            GameObject enemy = Enemy(df, new Vector3(0f, 50f, 0f));
+            // Another enemy of the same kind, first in the scene, keeps its range.
+            GameObject other = Enemy(df, new Vector3(0f, -50f, 0f)), enemy = Enemy(df, new Vector3(0f, 50f, 0f));
             Collider tube = Add<BoxCollider>("Pipe", "Tube");
             Host.Frame(0.02f);
             enemy.SendMessage("OnTriggerEnter", Add<BoxCollider>("Rock"));
@@ -372,6 +373,7 @@ public class WorldJobTests
             Assert.InRange(enemy.GetComponentInChildren<Renderer>().material.color.a, 0f, 0.9f);
             Host.Run(3f);
             Assert.True(enemy == null);
+            Assert.True(!df || other.GetComponentInChildren<RangeInterceptorDF>() != null);
         }
     }
 
@@ -562,6 +564,13 @@ public class WorldJobTests
         Assert.Equal(new[] { "Battery", "Old_Key", "StandarSlot" }, System.Array.ConvertAll(slots, s => s.sprite.name));
         Assert.True(Find<Canvas>("ViewObject").enabled);
         Assert.True(key == null);
+
+        // With every slot filled, the key is not stored and stays.
+        slots[2].sprite = slots[0].sprite;
+        key = Add<Key>("Key").gameObject;
+        Host.Frame(0.02f);
+        key.SendMessage("OnTriggerEnter", Add<BoxCollider>("Hand", "ManoJohn"));
+        Assert.True(key != null);
     }
 
     [Fact]
@@ -569,7 +578,7 @@ public class WorldJobTests
     {
         NewScene();
         Action_Button action = Add<Action_Button>("John");
-        Animator anim = action.gameObject.AddComponent<Animator>();
+        Animator anim = action.gameObject.AddComponent<Animator>(), anim2 = action.animJohn2 = Add<Animator>("John2");
         Displacement strip = Add<Displacement>("Strip");
         strip.transform.position = new Vector3(500f, 403.5f, 0f);
         GameObject coat = Obj("Coat");
@@ -584,8 +593,8 @@ public class WorldJobTests
         Host.Frame(0.02f);
 
         action.Action();
-        Assert.True(anim.GetBool("action") && anim.GetBool("accion"));
-        foreach ((float drag, int fingers, float x) in new[] { (50f, 1, 540f), (50f, 2, 540f), (1000f, 1, 1189f), (-2000f, 1, 177.6f) })
+        Assert.True(anim.GetBool("action") && anim2.GetBool("accion"));
+        foreach ((float drag, int fingers, float x) in new[] { (50f, 1, 540f), (50f, 2, 540f), (1000f, 1, 1189f), (-2000f, 1, 177.6f), (5f, 1, 181.6f) })
         {
             Host.touches = new Touch[fingers];
             Host.touches[0].deltaPosition = new Vector2(drag, 0f);

@@ -45,9 +45,8 @@ namespace enemies
             // Same lookup as character, so both hold one collider.
             capsule = GetComponentInChildren<CapsuleCollider>();
             audioSickness = GetComponent<AudioSource>();
-            // Find returns the first active object with this name in the scene, not necessarily
-            // this enemy's.
-            rangoEnd = GameObject.Find("Range_DF");
+            // This enemy's own range object, the one holding its RangeInterceptorDF.
+            rangoEnd = range.gameObject;
         }
 
         private void OnTriggerEnter(Collider other)
