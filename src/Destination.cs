@@ -22,7 +22,7 @@ public class Destination : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		John = GameObject.FindGameObjectWithTag("Player");
-		fad = (GameObject.FindGameObjectWithTag("CanvasJohn")).GetComponent<FadeManager> ();
+		fad = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<FadeManager> ();
         gates = GameObject.FindGameObjectsWithTag("teleport");
         // Must be read before Fade below, which sets Gate to null.
         gate = FadeManager.Gate;
@@ -52,8 +52,7 @@ public class Destination : MonoBehaviour {
                   if (gates[i].name == "Room_0F_principal")
                   {
                     GlobalFog fog = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<GlobalFog>();
-                    Text dialog;
-                    dialog = dialog = GameObject.Find("Dialogs").GetComponent<Text>();
+                    Text dialog = GameObject.Find("Dialogs").GetComponent<Text>();
                     fog.height = 7;
                     dialog.text = string.Empty;
                     dialog.enabled = false;

@@ -8,7 +8,7 @@ public class GateTrigger : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-		fad = (GameObject.FindGameObjectWithTag ("CanvasJohn")).GetComponent<FadeManager> ();
+		fad = GameObject.FindGameObjectWithTag ("CanvasJohn").GetComponent<FadeManager> ();
         Soundpointers = GetComponent<AudioSource>();
     }
 

@@ -414,7 +414,7 @@ public class Pointers : MonoBehaviour{
 					
 						if(Slot.slots[i].GetComponent<Image>().sprite.name == ray.nombre){
 						Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
-						GameObject.Destroy(GameObject.Find("" + ray.nombre));
+						Destroy(GameObject.Find(ray.nombre));
 						Soundpointers.PlayOneShot(closed_metallic,1.0F);
 						dialog.enabled = true;
 						dialog.text = "打开..";

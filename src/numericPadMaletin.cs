@@ -35,23 +35,23 @@ public class NumericPadMaletin : MonoBehaviour {
             {
                 if (nums[i].sprite.name == "num1")
                 {
-                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num2") as Sprite;
+                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num2");
                 }
                 else if (nums[i].sprite.name == "num2")
                 {
-                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num3") as Sprite;
+                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num3");
                 }
                 else if (nums[i].sprite.name == "num3")
                 {
-                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num4") as Sprite;
+                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num4");
                 }
                 else if (nums[i].sprite.name == "num4")
                 {
-                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num5") as Sprite;
+                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num5");
                 }
                 else if (nums[i].sprite.name == "num5")
                 {
-                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num1") as Sprite;
+                    nums[i].sprite = Resources.Load<Sprite>("Sprites/num1");
                 }
             }
         }

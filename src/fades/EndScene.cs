@@ -14,7 +14,7 @@ namespace fades {
 	    /// <param name="other">The other Collider involved in this collision.</param>
 	    void OnTriggerEnter(Collider other)
 	    {
-        if (other.GetComponent<Collider>().gameObject == JohnTrigg)
+        if (other.gameObject == JohnTrigg)
 		        {
 			        endScene();
 		        }

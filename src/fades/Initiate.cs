@@ -12,8 +12,7 @@ namespace fades
 		public static void Fade(string scene, Color col, float Damp){
 			GameObject init = new GameObject();
 			init.name = "Fader";
-			init.AddComponent<Fader>();
-			Fader fad = init.GetComponent<Fader>();
+			Fader fad = init.AddComponent<Fader>();
 			fad.fadeDamp = Damp;
 			fad.fadeScene = scene;
 			fad.fadeColor = col;
