@@ -21,19 +21,11 @@ public class Displacement : MonoBehaviour
             transform.Translate(Input.touches[0].deltaPosition.x * speed, 0, 0);
             // Past either bound it snaps to 1189 or 177.6. The Vector2 also sets y to 403.5 and z
             // to 0.
-            if (transform.position.x < 1190)
-            {
-               
-            }
-            else transform.position = new Vector2(1189, 403.5f);
+            if (transform.position.x >= 1190)
+                transform.position = new Vector2(1189, 403.5f);
 
-        
-        
-            if (transform.position.x > 177.6f)
-            {
-            
-            }
-            else transform.position = new Vector2(177.6f, 403.5f);
+            if (transform.position.x <= 177.6f)
+                transform.position = new Vector2(177.6f, 403.5f);
 
         }
     }

@@ -14,15 +14,12 @@ public class EnemyManager : MonoBehaviour
 
         for (int i = 0; i < Burnieds.Length; i++)
         {
-            foreach (GameObject o in Burnieds)
-            {
-                Burnieds[i].name = "BURNIED" + " " + i;
-            }
+            Burnieds[i].name = "BURNIED " + i;
         }
 
         for (int i = 0; i < Necros.Length; i++)
         {
-            Necros[i].name = "NECRO" + " " + i;
+            Necros[i].name = "NECRO " + i;
         }
 
     }

@@ -130,10 +130,7 @@ public class FadeManager : MonoBehaviour {
       But.GetComponentInChildren<Image>().color = Color.Lerp(new Color(255, 255, 255, 0), Color.white, transition2);
       ButCenter.GetComponentInChildren<Image>().color = Color.Lerp(new Color(255, 255, 255, 0), Color.white, transition2);
       ButCenter.GetComponentInChildren<Text>().color = Color.Lerp(new Color(255, 255, 255, 0), Color.white, transition2);
-      if(EasyJ != null)
-      {
-        EasyJ.GetComponent<EasyJoystick>().enable = true;
-      }
+      EasyJ.GetComponent<EasyJoystick>().enable = true;
     }
 
     // The fade ends once transition leaves 0..1. Only a fade to black goes on to load the scene.

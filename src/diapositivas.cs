@@ -21,10 +21,7 @@ public class diapositivas : MonoBehaviour
         dip.sprite = Resources.Load<Sprite>("Sprites/" + foto);
         yield return new WaitForSeconds(2f);
         foto++;
-        if (foto == 17)
-        {
-        }
-        else
+        if (foto != 17)
         {
             StartCoroutine(diapos());
         }
