@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// optional follow-up item shown after closing.
 /// </summary>
 public class PointLook : MonoBehaviour {
-	private Image[] Umage;
+	private Image[] images;
 	private GameObject MapInteriorCar;
 	private bool map;
 	private InventoryButton InMap;
@@ -21,8 +21,8 @@ public class PointLook : MonoBehaviour {
 	void Start () {
 
 		GetComponent<Canvas>().enabled = false;
-		Umage = GetComponentsInChildren<Image>();
-		Umage[1].enabled=false;
+		images = GetComponentsInChildren<Image>();
+		images[1].enabled=false;
 		viewobjects= GameObject.FindGameObjectWithTag("ViewObject").GetComponent<ViewObjects>();
 
 
@@ -41,14 +41,14 @@ public class PointLook : MonoBehaviour {
 			// closes.
 			if(map){
 			
-			Umage[0].sprite= Resources.Load<Sprite>("Sprites/"+ nombre);
+			images[0].sprite= Resources.Load<Sprite>("Sprites/"+ nombre);
 			}else{
 			
 				MapInteriorCar = GameObject.Find("mapInterior");
 				Destroy(MapInteriorCar);
-				Umage[1].enabled= true;
-				Umage[0].sprite= Resources.Load<Sprite>("Sprites/"+ nombre);
-				Umage[1].sprite = Resources.Load<Sprite>("Sprites/MapInCar");
+				images[1].enabled= true;
+				images[0].sprite= Resources.Load<Sprite>("Sprites/"+ nombre);
+				images[1].sprite = Resources.Load<Sprite>("Sprites/MapInCar");
 				map =true;
 				InventoryButton.mapp=true;
 			}
@@ -56,7 +56,7 @@ public class PointLook : MonoBehaviour {
 
 			default:
 			
-			Umage[0].sprite = Resources.Load<Sprite>("Sprites/"+ nombre);
+			images[0].sprite = Resources.Load<Sprite>("Sprites/"+ nombre);
 
 			break;
 
@@ -78,15 +78,15 @@ public class PointLook : MonoBehaviour {
 			
 			
 			
-			if(Umage[1].sprite==null){
+			if(images[1].sprite==null){
 				
 			GetComponent<Canvas>().enabled = false;
 			
 			}else{
 
-			nom =Umage[1].sprite.name;
-			Umage[1].sprite=null;
-			Umage[1].enabled=false;
+			nom =images[1].sprite.name;
+			images[1].sprite=null;
+			images[1].enabled=false;
 			viewobjects.ActivateView(nom);
 			}
 			if(GetComponent<Canvas>().enabled==false){

@@ -61,7 +61,7 @@ public class Pointers : MonoBehaviour{
 	private GameObject VirtualJoy;
 	private bool noKey;
 
-	private NumericPad WathMorgue;
+	private NumericPad morguePad;
 
 	private Canvas maletinUI;
 
@@ -228,7 +228,7 @@ public class Pointers : MonoBehaviour{
 						Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
 						DoorAscensor.enabled = true;
 						cableLoop = false;
-						Slot.ReoderSlot();
+						Slot.ReorderSlot();
 						}
 					} 
 					if(cableLoop){
@@ -251,9 +251,9 @@ public class Pointers : MonoBehaviour{
 				// it to tell which drawer is being opened.
 				case "Morgue_01_CLOSED":
 
-				WathMorgue = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
+				morguePad = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
 				GameObject.Find("NumericPad_02").GetComponent<Canvas>().enabled = true;
-				WathMorgue.wathMorgue = "Morgue_01_CLOSED";
+				morguePad.wathMorgue = "Morgue_01_CLOSED";
 				CanvasJohn = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<Canvas>();
 				 VirtualJoy = GameObject.FindGameObjectWithTag("Joystick");
 				CanvasJohn.enabled = false;
@@ -263,9 +263,9 @@ public class Pointers : MonoBehaviour{
 
 				case "Morgue_03_CLOSED":
 
-				WathMorgue = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
+				morguePad = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
 				GameObject.Find("NumericPad_02").GetComponent<Canvas>().enabled = true;
-				WathMorgue.wathMorgue = "Morgue_03_CLOSED";
+				morguePad.wathMorgue = "Morgue_03_CLOSED";
 				CanvasJohn = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<Canvas>();
 				VirtualJoy = GameObject.FindGameObjectWithTag("Joystick");
 				CanvasJohn.enabled = false;
@@ -275,9 +275,9 @@ public class Pointers : MonoBehaviour{
 				break;
 
 				case "Morgue_02_CLOSED":
-				WathMorgue = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
+				morguePad = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
 				GameObject.Find("NumericPad_02").GetComponent<Canvas>().enabled = true;
-				WathMorgue.wathMorgue = "Morgue_02_CLOSED";
+				morguePad.wathMorgue = "Morgue_02_CLOSED";
 				CanvasJohn = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<Canvas>();
 				VirtualJoy = GameObject.FindGameObjectWithTag("Joystick");
 				CanvasJohn.enabled = false;
@@ -297,7 +297,7 @@ public class Pointers : MonoBehaviour{
 
 				case "Carousel1":
 
-				bool enabled = true;
+				bool noBattery = true;
 
 				for(int i = 0; i< Slot.slots.Length; i++){
 					
@@ -307,12 +307,12 @@ public class Pointers : MonoBehaviour{
 						Soundpointers.PlayOneShot(closed_metallic,1.0F);
 						
 						GameObject.Find("carousel").GetComponentInChildren<Carousel>().playCarousel();
-						enabled = false;
-							Slot.ReoderSlot();
+						noBattery = false;
+							Slot.ReorderSlot();
 							break;
 						}
 					} 
-					if(enabled){
+					if(noBattery){
 					dialog.enabled = true;
 					dialog.text = "没有电池。。我必须认真搜索一番";
 					StartCoroutine(timeDialog());
@@ -420,7 +420,7 @@ public class Pointers : MonoBehaviour{
 						dialog.text = "打开..";
 						StartCoroutine(timeDialog());
 						noKey = false;
-						Slot.ReoderSlot();
+						Slot.ReorderSlot();
 						}
 						
 					} 

@@ -9,7 +9,7 @@ public class QuestionHealth : MonoBehaviour
     private GameObject HealthBar;
     public AudioClip questionNo;
     public AudioClip questionYes;
-    private GameObject Health;
+    private GameObject john;
     private ScrollRect displacem;
 
     // Start is called before the first frame update
@@ -19,7 +19,7 @@ public class QuestionHealth : MonoBehaviour
         // Must be active at Start to be found by tag, and SlotBotiquin looks it up too.
         HealthQuestion = GameObject.FindGameObjectWithTag("HealthQuestion");
         slotBotiquin = GetComponent<SlotBotiquin>();
-        Health = GameObject.FindGameObjectWithTag("Player");
+        john = GameObject.FindGameObjectWithTag("Player");
         displacem = GameObject.FindGameObjectWithTag("Inventory").GetComponent<ScrollRect>();
 
     }
@@ -33,7 +33,7 @@ public class QuestionHealth : MonoBehaviour
         // Refills to 100 whatever the current health. SendMessage needs a HealthUp receiver on the
         // Player, or Unity logs an error.
         BarraVida.HealthUp();
-        Health.SendMessage("HealthUp");
+        john.SendMessage("HealthUp");
         displacem.enabled = true;
 
     }

@@ -10,7 +10,7 @@ public class SlotStandard : MonoBehaviour {
 	/// <summary>
 	/// Moves the filled slots forward, in their order, and the empty ones after them.
 	/// </summary>
-	public void ReoderSlot(){
+	public void ReorderSlot(){
 		int filled = 0;
 		for(int i = 0; i< slots.Length; i++){
 			if(slots[i].sprite.name != "Empty"){

@@ -62,11 +62,11 @@ namespace enemies
                 anim.SetTrigger(burnied_Damage);
                 GetComponent<AudioSource>().clip = damageBurnied;
                 GetComponent<AudioSource>().Play();
-                StartCoroutine(receibe());
+                StartCoroutine(receive());
             }
         }
 
-        IEnumerator receibe()
+        IEnumerator receive()
         {
             ReceiveDamage = true;
             yield return new WaitForSeconds(1f);

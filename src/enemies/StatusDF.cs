@@ -71,12 +71,12 @@ namespace enemies
                     currentHealth -= 15;
                     anim.SetTrigger(sickness_Damage);
                     audioSickness.PlayOneShot(damageDF, 1f);
-                    StartCoroutine(receibe());
+                    StartCoroutine(receive());
                 }
             
         }
 
-        IEnumerator receibe()
+        IEnumerator receive()
         {
             ReceiveDamage = true;
             yield return new WaitForSeconds(1f);
