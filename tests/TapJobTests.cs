@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static SceneBuilder;
 
-/// <summary>Jobs 1 to 15 and 18: a tap on what the aim hits, and the panels it opens.</summary>
+/// <summary>A tap on what the aim hits, and the panels it opens.</summary>
 public class TapJobTests
 {
     private static void AssertPaused(bool paused)

@@ -8,7 +8,7 @@ using UnityStandardAssets.ImageEffects;
 using Xunit;
 using static SceneBuilder;
 
-/// <summary>Jobs 16, 17 and 19 to 34: the player, the enemies, the scenes and the world.</summary>
+/// <summary>The player, the enemies, the scenes and the world.</summary>
 public class WorldJobTests
 {
     private static void InventoryHud()
