@@ -222,7 +222,7 @@ public class Pointers : MonoBehaviour{
 					
 						// Throws if any slot image has a null sprite, so empty slots must hold the
 						// Empty sprite rather than null.
-						if(Slot.slots[i].GetComponent<Image>().sprite.name == "cable"){
+						if(Slot.slots[i].sprite.name == "cable"){
 						Soundpointers.PlayOneShot(clickPuzzles,1.0F);
 						Destroy(cable);
 						Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
@@ -301,7 +301,7 @@ public class Pointers : MonoBehaviour{
 
 				for(int i = 0; i< Slot.slots.Length; i++){
 					
-						if(Slot.slots[i].GetComponent<Image>().sprite.name == "Battery"){
+						if(Slot.slots[i].sprite.name == "Battery"){
 						
 						Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
 						Soundpointers.PlayOneShot(closed_metallic,1.0F);
@@ -412,7 +412,7 @@ public class Pointers : MonoBehaviour{
 			noKey = true;
 			for(int i = 0; i< Slot.slots.Length; i++){
 					
-						if(Slot.slots[i].GetComponent<Image>().sprite.name == ray.nombre){
+						if(Slot.slots[i].sprite.name == ray.nombre){
 						Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
 						Destroy(GameObject.Find(ray.nombre));
 						Soundpointers.PlayOneShot(closed_metallic,1.0F);
